@@ -73,6 +73,10 @@ public sealed class PasswordDialog : Form
                 textBoxPass.Focus();
                 MessageBox.Show(Messages.aip());
             }
+            else
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
     }
 
