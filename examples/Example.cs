@@ -13,8 +13,8 @@ public static class Example
     public static void Main(string[] args)
     {
         AppStartup.Current = new AppStartup();
-        AppStartup.Current.nz = new Account();
-        AppStartup.Current.nz.abp = Convert.ToBase64String(File.ReadAllBytes(args[1]));
+        AppStartup.Current.Account = new Account();
+        AppStartup.Current.Account.KeyPair = Convert.ToBase64String(File.ReadAllBytes(args[1]));
 
         Application.Run(new PasswordDialog(args[0], false));
 

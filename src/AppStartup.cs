@@ -4,18 +4,18 @@
 public sealed class AppStartup
 {
 	public static AppStartup Current;
-	public Account nz;
+	public Account Account;
 	public LoginSession Session;
 }
 
 /// <summary>
-/// The stored account; abp holds the user's key pair as base64 PKCS#12, protected by the user's password.
+/// The stored account; KeyPair holds the user's key pair as base64 PKCS#12, protected by the user's password.
 /// </summary>
 public sealed class Account
 {
 	public string abn;
 	public string abe;
 	public string abf;
-	public string abp;
+	public string KeyPair;
 	public string abq;
 }

@@ -37,8 +37,8 @@ public sealed class IconHelper
 
         // The icon is cloned before the native handle is destroyed, so the returned Icon does not
         // depend on that handle.
-        Icon result = (Icon)Icon.FromHandle(mySHFILEINFO.ayi).Clone();
-        NativeMethods.DestroyIcon(mySHFILEINFO.ayi);
+        Icon result = (Icon)Icon.FromHandle(mySHFILEINFO.IconHandle).Clone();
+        NativeMethods.DestroyIcon(mySHFILEINFO.IconHandle);
 
         return result;
     }
@@ -62,9 +62,9 @@ public sealed class IconHelper
         // The icon is looked up for the "*.txt" pattern with attribute value 16, and 2 is added to
         // the flags only for Open.
         NativeIcon.GetFileInfo("*.txt", 16u, ref myStruct, (uint)Marshal.SizeOf(myStruct), num);
-        Icon.FromHandle(myStruct.ayi);
-        Icon result = (Icon)Icon.FromHandle(myStruct.ayi).Clone();
-        NativeMethods.DestroyIcon(myStruct.ayi);
+        Icon.FromHandle(myStruct.IconHandle);
+        Icon result = (Icon)Icon.FromHandle(myStruct.IconHandle).Clone();
+        NativeMethods.DestroyIcon(myStruct.IconHandle);
         return result;
     }
 

@@ -11,7 +11,7 @@ public sealed class Logger
     {
     }
 
-    public void uz(string message)
+    public void Log(string message)
     {
         Console.WriteLine(message);
     }

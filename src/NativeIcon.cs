@@ -9,7 +9,7 @@ public sealed class NativeIcon
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
     public struct ShFileInfo
     {
-        public IntPtr ayi;
+        public IntPtr IconHandle;
         public int IconIndex;
         public uint Attributes;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]

@@ -55,7 +55,7 @@ public sealed class PasswordDialog : Form
             this.Cursor = Cursors.WaitCursor;
             // Creating the session with the entered password is what unlocks the stored private
             // key; the dialog only closes once this constructor returns without throwing.
-            AppStartup.Current.Session = new LoginSession(pass, AppStartup.Current.nz.abn, AppStartup.Current.nz.abe, AppStartup.Current.nz.abf, Convert.FromBase64String(AppStartup.Current.nz.abp), AppStartup.Current.nz.abq, newUser);
+            AppStartup.Current.Session = new LoginSession(pass, AppStartup.Current.Account.abn, AppStartup.Current.Account.abe, AppStartup.Current.Account.abf, Convert.FromBase64String(AppStartup.Current.Account.KeyPair), AppStartup.Current.Account.abq, newUser);
             this.Cursor = Cursors.Default;
 
             this.Close();

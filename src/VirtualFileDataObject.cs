@@ -16,7 +16,7 @@ public sealed class VirtualFileDataObject : System.Windows.Forms.DataObject,
     {
         _files = files;
 
-        Logger.Instance.uz("MyDataObject.MyDataObject...");
+        Logger.Instance.Log("MyDataObject.MyDataObject...");
     }
 
     /// <summary>
@@ -29,7 +29,7 @@ public sealed class VirtualFileDataObject : System.Windows.Forms.DataObject,
     /// <returns>The formatted Data.</returns>
     public override object GetData(string format, bool autoConvert)
     {
-        Logger.Instance.uz("MyDataObject.GetData of type '" + format);
+        Logger.Instance.Log("MyDataObject.GetData of type '" + format);
 
         // Return the native file group descriptor. This is used by the operating system
         // to determine which formats are available for dropping on it.
@@ -48,7 +48,7 @@ public sealed class VirtualFileDataObject : System.Windows.Forms.DataObject,
 
     private MemoryStream GetFileDescriptor(VirtualFileDataObject.FileItem[] files)
     {
-        Logger.Instance.uz("MyDataObject.GetFileDescriptor");
+        Logger.Instance.Log("MyDataObject.GetFileDescriptor");
 
         //Create a MemoryStream.
         MemoryStream ms = new MemoryStream();

@@ -16,8 +16,8 @@ public sealed class PasswordDialogTests
     private static PasswordDialog ShowDialog()
     {
         AppStartup.Current = new AppStartup();
-        AppStartup.Current.nz = new Account();
-        AppStartup.Current.nz.abp = Convert.ToBase64String(File.ReadAllBytes(
+        AppStartup.Current.Account = new Account();
+        AppStartup.Current.Account.KeyPair = Convert.ToBase64String(File.ReadAllBytes(
             Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "keypair.p12")));
         PasswordDialog dialog = new PasswordDialog(EMail, false);
         dialog.Show();
