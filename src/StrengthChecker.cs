@@ -5,8 +5,6 @@ using System;
 /// </summary>
 public sealed class StrengthChecker
 {
-    private static Comparison<String> CompareStringsByLengthDescending = null;
-
     public StrengthChecker()
     {
     }
@@ -27,9 +25,8 @@ public sealed class StrengthChecker
         // than the cached level names.
         String[] strings = { Messages.aku(), Messages.akv(), Messages.akr(), Messages.aks(), Messages.akt() };
 
-        // The comparison sorts in ascending order of length despite its name, so the last element
-        // is the longest name.
-        Array.Sort(strings, CompareStringsByLengthDescending ?? (CompareStringsByLengthDescending = CompareByLengthStatic));
+        // The comparison sorts in ascending order of length, so the last element is the longest name.
+        Array.Sort(strings, CompareByLength);
 
         return strings[strings.Length - 1];
     }
@@ -72,11 +69,10 @@ public sealed class StrengthChecker
         //if there is uppercase and lowercase
         if (aString.ToUpper() != aString && aString.ToLower() != aString) { score += 20; }
 
-        int IsStrIntButIs0Or100;
         //if there are numbers, but the whole string is not a number
         if (aString.IndexOfAny("1234567890".ToCharArray()) >= 0 && 
             !int.TryParse(aString,
-                          out IsStrIntButIs0Or100))
+                          out _))
         {
             score += 20;
         }
@@ -93,7 +89,7 @@ public sealed class StrengthChecker
         return score;
     }
 
-    private static int CompareByLengthStatic(string x, string y)
+    private static int CompareByLength(string x, string y)
     {
         return x.Length.CompareTo(y.Length);
     }
