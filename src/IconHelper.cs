@@ -16,55 +16,46 @@ public sealed class IconHelper
 
     public static Icon GetFileIcon(string path, IconHelper.IconSize uFlags, bool isLink)
     {
-        NativeIcon.ShFileInfo mySHFILEINFO = default(NativeIcon.ShFileInfo);
+        NativeIcon.ShFileInfo info = default(NativeIcon.ShFileInfo);
         // 272 is the base flag set; 32768 is added for links and 1 for small icons, so a small
         // link icon gives 33041.
-        uint num = 272u;
+        uint flags = 272u;
         if (isLink)
         {
-            num += 32768u;
+            flags += 32768u;
         }
         if (IconHelper.IconSize.Small == uFlags)
         {
-            num += 1u;
-        }
-        else
-        {
-            num += 0u;
+            flags += 1u;
         }
 
-        NativeIcon.GetFileInfo(path, 128u, ref mySHFILEINFO, (uint)Marshal.SizeOf(mySHFILEINFO), num);
+        NativeIcon.GetFileInfo(path, 128u, ref info, (uint)Marshal.SizeOf(info), flags);
 
         // The icon is cloned before the native handle is destroyed, so the returned Icon does not
         // depend on that handle.
-        Icon result = (Icon)Icon.FromHandle(mySHFILEINFO.IconHandle).Clone();
-        NativeMethods.DestroyIcon(mySHFILEINFO.IconHandle);
+        Icon result = (Icon)Icon.FromHandle(info.IconHandle).Clone();
+        NativeMethods.DestroyIcon(info.IconHandle);
 
         return result;
     }
 
-    public static Icon GetStockIcon(IconHelper.IconSize uFlags, IconHelper.FolderState typedit)
+    public static Icon GetStockIcon(IconHelper.IconSize uFlags, IconHelper.FolderState folderState)
     {
-        uint num = 272u;
-        if (FolderState.Open == typedit)
+        uint flags = 272u;
+        if (FolderState.Open == folderState)
         {
-            num += 2u;
+            flags += 2u;
         }
         if (IconHelper.IconSize.Small == uFlags)
         {
-            num += 1u;
+            flags += 1u;
         }
-        else
-        {
-            num += 0u;
-        }
-        NativeIcon.ShFileInfo myStruct = default(NativeIcon.ShFileInfo);
+        NativeIcon.ShFileInfo info = default(NativeIcon.ShFileInfo);
         // The icon is looked up for the "*.txt" pattern with attribute value 16, and 2 is added to
         // the flags only for Open.
-        NativeIcon.GetFileInfo("*.txt", 16u, ref myStruct, (uint)Marshal.SizeOf(myStruct), num);
-        Icon.FromHandle(myStruct.IconHandle);
-        Icon result = (Icon)Icon.FromHandle(myStruct.IconHandle).Clone();
-        NativeMethods.DestroyIcon(myStruct.IconHandle);
+        NativeIcon.GetFileInfo("*.txt", 16u, ref info, (uint)Marshal.SizeOf(info), flags);
+        Icon result = (Icon)Icon.FromHandle(info.IconHandle).Clone();
+        NativeMethods.DestroyIcon(info.IconHandle);
         return result;
     }
 
