@@ -64,8 +64,7 @@ public sealed class VirtualFileDataObject : System.Windows.Forms.DataObject,
         foreach (VirtualFileDataObject.FileItem aFile in files)
         {
             item.FileName = aFile.FileName;
-            DateTime lastWriteTime = aFile.LastWriteTime;
-            long lTime = lastWriteTime.ToFileTimeUtc();
+            long lTime = aFile.LastWriteTime.ToFileTimeUtc();
             // A 64-bit FILETIME is split into two 32-bit halves, e.g. 0x0000000100000002 gives
             // high 1 and low 2.
             item.LastWriteTime.dwHighDateTime = (Int32)(lTime >> 32);
